@@ -219,7 +219,7 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 		/// <summary>
 		/// 新しいファイルのパスを作成
 		/// </summary>
-		private string createNewPath(string path, int index)
+		internal string createNewPath(string path, int index)
 		{
 			// Only the file name is replaced; the directory is kept and rejoined with a trailing
 			// backslash.
