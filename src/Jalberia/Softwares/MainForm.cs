@@ -405,8 +405,11 @@ namespace Jalberia.Softwares
 			// copy is reselected.
 			for( int i=0; i<fileListView.SelectedItems.Count; ++i )
 			{
-				ListViewItem clone_item = (ListViewItem)fileListView.SelectedItems[i].Clone();
-				int new_index = fileListView.SelectedItems[i].Index - 1;
+				// The original is held here, because under Mono the copy is selected too, and
+				// after the insert SelectedItems[i] would be the copy.
+				ListViewItem item = fileListView.SelectedItems[i];
+				ListViewItem clone_item = (ListViewItem)item.Clone();
+				int new_index = item.Index - 1;
 
 				// The first item cannot move up, so it stays at index 0.
 				if( new_index < 0 )
@@ -421,7 +424,7 @@ namespace Jalberia.Softwares
 				}
 
 				fileListView.Items.Insert( new_index, clone_item );
-				fileListView.SelectedItems[i].Remove();
+				item.Remove();
 				clone_item.Selected = true;
 			}
 
