@@ -81,6 +81,8 @@ namespace GoodName.Tests
 
 			Assert.Equal(expected, string.Join(" ", Names()));
 			Assert.Equal(selected.Length, list.SelectedItems.Count);
+			// Each row's columns are drawn on that row.
+			Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.Equal(item.Bounds.Y, item.SubItems[2].Bounds.Y));
 		}
 
 		[Fact]

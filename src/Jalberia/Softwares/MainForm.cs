@@ -401,14 +401,12 @@ namespace Jalberia.Softwares
 			fileListView.BeginUpdate();
 			
 			// Going top-down lets each item check whether the one above it is still selected. The
-			// copy is inserted above the original before the original is removed, and then the
-			// copy is reselected.
+			// item is taken out and put back in one place higher, and then reselected.
 			for( int i=0; i<fileListView.SelectedItems.Count; ++i )
 			{
-				// The original is held here, because under Mono the copy is selected too, and
-				// after the insert SelectedItems[i] would be the copy.
+				// The item itself is moved, not a copy: under Mono a copy is selected too, and its
+				// columns still belong to the original, so they show empty.
 				ListViewItem item = fileListView.SelectedItems[i];
-				ListViewItem clone_item = (ListViewItem)item.Clone();
 				int new_index = item.Index - 1;
 
 				// The first item cannot move up, so it stays at index 0.
@@ -423,9 +421,10 @@ namespace Jalberia.Softwares
 					new_index++;
 				}
 
-				fileListView.Items.Insert( new_index, clone_item );
+				// Taking the item out leaves the rows above it in place, so new_index still holds.
 				item.Remove();
-				clone_item.Selected = true;
+				fileListView.Items.Insert( new_index, item );
+				item.Selected = true;
 			}
 
 			fileListView.EndUpdate();
@@ -443,8 +442,8 @@ namespace Jalberia.Softwares
 			// ends up at 3.
 			for( int i=fileListView.SelectedItems.Count-1 ; i>=0 ; --i )
 			{
-				ListViewItem clone_item = (ListViewItem)fileListView.SelectedItems[i].Clone();
-				int new_index = fileListView.SelectedItems[i].Index + 1;
+				ListViewItem item = fileListView.SelectedItems[i];
+				int new_index = item.Index + 1;
 				
 				// The last item keeps its place. After the removal, Count - 1 is the end of the
 				// list.
@@ -459,9 +458,9 @@ namespace Jalberia.Softwares
 					new_index--;
 				}
 
-				fileListView.SelectedItems[i].Remove();
-				fileListView.Items.Insert( new_index, clone_item );
-				clone_item.Selected = true;
+				item.Remove();
+				fileListView.Items.Insert( new_index, item );
+				item.Selected = true;
 			}
 
 			fileListView.EndUpdate();
