@@ -44,7 +44,7 @@ namespace GoodName.Tests
 			Assert.Equal("Page6", Insert("toTop", Plain("new_")));
 
 			Assert.Equal(new[] { "new_b.txt", "new_notes", "new_photo.jpg" }, OnDisk());
-			Assert.Equal(0, list.Items.Count);
+			Assert.Empty(list.Items);
 		}
 
 		[Fact]

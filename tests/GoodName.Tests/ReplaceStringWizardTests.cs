@@ -47,7 +47,7 @@ namespace GoodName.Tests
 			Assert.Equal("Page6", Replace(String("photo"), Plain("pic")));
 
 			Assert.Equal(new[] { "my pic.png", "pic1.jpg", "pics" }, OnDisk());
-			Assert.Equal(0, list.Items.Count);
+			Assert.Empty(list.Items);
 		}
 
 		[Fact]
