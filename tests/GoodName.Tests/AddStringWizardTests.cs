@@ -25,15 +25,10 @@ namespace GoodName.Tests
 				text(wizard.GetStep("Page3"));
 				Press(wizard, "next");
 				Press(wizard, "next");
-				last = wizard.GetStep("Page6").Parent != null ? "Page6" : wizard.GetStep("Page7").Parent != null ? "Page7" : null;
+				last = FinalStep(wizard);
 				Press(wizard, "next");
 			});
 			return last;
-		}
-
-		private static Action<Control> Plain(string text)
-		{
-			return page3 => Find<TextBox>(page3, "normalStringText").Text = text;
 		}
 
 		[Fact]

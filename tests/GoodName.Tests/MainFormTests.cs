@@ -70,14 +70,14 @@ namespace GoodName.Tests
 		[Theory]
 		[InlineData("itemUpMenuButton", new[] { 1, 3 }, "b a d c e")]
 		[InlineData("itemUpMenuButton", new[] { 0, 1, 3 }, "a b d c e")]
-		[InlineData("itemDownMenuButton", new[] { 1, 3 }, "a c b e d")]
-		[InlineData("itemDownMenuButton", new[] { 3, 4, 1 }, "a c b d e")]
+		[InlineData("itemDownButton", new[] { 1, 3 }, "a c b e d")]
+		[InlineData("itemDownButton", new[] { 3, 4, 1 }, "a c b d e")]
 		public void MovesShiftTheSelectedItemsByOnePlaceAndStopAtTheEnds(string menuItem, int[] selected, string expected)
 		{
 			Add("a", "b", "c", "d", "e");
 			foreach (int i in selected) list.Items[i].Selected = true;
 
-			Click(menuItem == "itemDownMenuButton" ? "itemDownButton" : menuItem);
+			Click(menuItem);
 
 			Assert.Equal(expected, string.Join(" ", Names()));
 			Assert.Equal(selected.Length, list.SelectedItems.Count);

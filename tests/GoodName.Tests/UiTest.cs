@@ -73,6 +73,18 @@ namespace GoodName.Tests
 			return root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 		}
 
+		/// <summary>The wizard's page 3 text set to plain text.</summary>
+		protected static Action<Control> Plain(string text)
+		{
+			return page3 => Find<TextBox>(page3, "normalStringText").Text = text;
+		}
+
+		/// <summary>Which of the wizard's end pages, Page6 or Page7, is shown.</summary>
+		protected static string FinalStep(TSWizards.BaseWizard wizard)
+		{
+			return wizard.GetStep("Page6").Parent != null ? "Page6" : wizard.GetStep("Page7").Parent != null ? "Page7" : null;
+		}
+
 		protected static void Press(Form form, string button)
 		{
 			Find<Button>(form, button).PerformClick();
