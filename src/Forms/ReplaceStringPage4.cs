@@ -272,6 +272,9 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 			//終了数がファイル名の長さを超えている場合
 			if(end2 > fromPath.Length)
 				end2 = fromPath.Length;
+			//開始数がファイル名の長さを超えている場合は、末尾に付け足す
+			if(start2 > fromPath.Length + 1)
+				start2 = fromPath.Length + 1;
 			return fromDir + this.replaceRegion(fromPath, start2, end2, to);
 		}
 		/// <summary>

@@ -62,6 +62,21 @@ namespace GoodName.Tests
 		}
 
 		[Fact]
+		public void ARangeStartingPastANameIsAddedAtItsEnd()
+		{
+			Add("xyz", "abcdef.txt");
+
+			Assert.Equal("Page6", Replace(page2 =>
+			{
+				Find<RadioButton>(page2, "fromRegion").Checked = true;
+				Find<NumericUpDown>(page2, "regionEnd").Value = 255;
+				Find<NumericUpDown>(page2, "regionStart").Value = 5;
+			}, Plain("_")));
+
+			Assert.Equal(new[] { "abcd_", "xyz_" }, OnDisk());
+		}
+
+		[Fact]
 		public void ARegularExpressionIsReplacedBySerialNumbersInListOrder()
 		{
 			Add("img5.jpg", "img12.jpg", "img7.jpg");
