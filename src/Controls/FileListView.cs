@@ -83,7 +83,8 @@ namespace Jalberia.Softwares.GoodName.UI.Controls
 					string name, extension, directoryName;
 					name = Path.GetFileNameWithoutExtension( file );
 					extension = Path.GetExtension( file );
-					directoryName = Path.GetDirectoryName( file );
+					// A drive root has no directory name, so the root itself stands in for it.
+					directoryName = Path.GetDirectoryName( file ) ?? file;
 					// The trailing backslash lets GetFiles join the directory, name and extension
 					// by plain concatenation.
 					if( directoryName.EndsWith( @"\" ) == false )

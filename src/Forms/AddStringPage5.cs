@@ -314,7 +314,7 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 
 				// ファイルのあるディレクトリ
 
-				string directory = System.IO.Path.GetDirectoryName(file);
+				string directory = System.IO.Path.GetDirectoryName(file) ?? file;
 
 				// GetDirectoryName already ends a root such as "C:\" with a backslash. Other
 				// folders do not, so one is appended only when it is missing.

@@ -224,7 +224,7 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 			// Only the file name is replaced; the directory is kept and rejoined with a trailing
 			// backslash.
 			string fromPath = Path.GetFileName(path);							//ファイル名のみを取得
-			string fromDir = Path.GetDirectoryName(path);						//ディレクトリ名のみを取得
+			string fromDir = Path.GetDirectoryName(path) ?? path;					//ディレクトリ名のみを取得
 			//最後が\マークで終わっていなかったら
 			if(!fromDir.EndsWith("\\"))
 				//\マークをつける

@@ -48,6 +48,17 @@ namespace GoodName.Tests
 			Assert.Equal(new[] { folder, file }, main.GetFiles().Select(p => p.Replace('\\', '/')).ToArray());
 		}
 
+		[Fact]
+		public void DropOfADriveRootListsItAndTheFilesAfterIt()
+		{
+			string root = Path.GetPathRoot(dir), file = Path.Combine(dir, "report.txt");
+			File.WriteAllText(file, "");
+
+			Drop(root, file);
+
+			Assert.Equal(new object[] { root, file }, list.Items.Cast<ListViewItem>().Select(i => i.Tag).ToArray());
+		}
+
 		private void Drop(params string[] paths)
 		{
 			var data = new DataObject(DataFormats.FileDrop, paths);
