@@ -336,31 +336,31 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 
 				// 挿入位置の前後の部分
 				
-				string topPart = getTopPart(file);
-				string endPart = getEndPart(file);
-
-
-				// 文字の挿入
-
-				if (kind == AddStringKind.SerialNumber)
-				{
-					insertStr = serialNumberTop;
-					insertStr += current.ToString(format);
-					insertStr += serialNumberEnd;
-				}
-
-				string newFileName = topPart + insertStr + endPart;
-
-				// The new path stays in the same directory, so only the name changes.
-				string newFilePath = directory + newFileName;
-
-				
-				// リネーム。
-
-				System.IO.FileAttributes attr = System.IO.File.GetAttributes(file);
-
 				try
 				{
+					string topPart = getTopPart(file);
+					string endPart = getEndPart(file);
+
+
+					// 文字の挿入
+
+					if (kind == AddStringKind.SerialNumber)
+					{
+						insertStr = serialNumberTop;
+						insertStr += current.ToString(format);
+						insertStr += serialNumberEnd;
+					}
+
+					string newFileName = topPart + insertStr + endPart;
+
+					// The new path stays in the same directory, so only the name changes.
+					string newFilePath = directory + newFileName;
+
+				
+					// リネーム。
+
+					System.IO.FileAttributes attr = System.IO.File.GetAttributes(file);
+
 					// Folders need Directory.Move, because File.Move works on files.
 					if ((attr & System.IO.FileAttributes.Directory) != 0)
 					{
@@ -373,8 +373,9 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 				}
 				catch
 				{
-					// A failed rename is recorded, and the loop carries on with the rest. The
-					// method returns true if at least one item failed.
+					// A name shorter than the middle position, a file that is gone or a failed rename is
+					// recorded, and the loop carries on with the rest. The method returns true if at
+					// least one item failed.
 					failed = true;
 				}
 				

@@ -106,6 +106,16 @@ namespace GoodName.Tests
 		}
 
 		[Fact]
+		public void ANameShorterThanTheMiddlePositionFailsAndTheOthersAreStillRenamed()
+		{
+			Add("abcdef.txt", "xyz");
+
+			Assert.Equal("Page7", Insert("toMiddle", Plain("_"), 5));
+
+			Assert.Equal(new[] { "abcde_f.txt", "xyz" }, OnDisk());
+		}
+
+		[Fact]
 		public void WithAnEmptyListThePagesSayThereAreNoFiles()
 		{
 			Dialog<AddStringWizard>("addStringMenuButton", wizard =>
