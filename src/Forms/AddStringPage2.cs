@@ -353,6 +353,7 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 		private void toMiddle_CheckedChanged(object sender, System.EventArgs e)
 		{
 			this.middlePositionGroup.Visible = this.toMiddle.Checked;
+			if(this.toMiddle.Checked)this.drawAddStringPosition();
 		}
 
 		private void AddStringPage2_ShowStep(object sender, TSWizards.ShowStepEventArgs e)
