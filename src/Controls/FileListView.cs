@@ -140,6 +140,9 @@ namespace Jalberia.Softwares.GoodName.UI.Controls
 			g.Clear( System.Drawing.SystemColors.Window );
 			Brush brush = new SolidBrush( System.Drawing.Color.LightGray );
 			g.DrawString( dropHint, font, brush, x, y );
+			brush.Dispose();
+			font.Dispose();
+			g.Dispose();
 		}
 
 		/// <summary>

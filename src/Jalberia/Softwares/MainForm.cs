@@ -473,6 +473,7 @@ namespace Jalberia.Softwares
 		{
 			AddStringWizard addStringWizard = new AddStringWizard();
 			DialogResult result = addStringWizard.ShowDialog( this );
+			addStringWizard.Dispose();
 
 			// Any result other than Cancel clears the list, and the empty list then needs its
 			// hint.
@@ -490,6 +491,7 @@ namespace Jalberia.Softwares
 		{
 			ReplaceStringWizard replaceStringWizard = new ReplaceStringWizard();
 			DialogResult result = replaceStringWizard.ShowDialog( this );
+			replaceStringWizard.Dispose();
 
 			if( result != DialogResult.Cancel )
 			{
@@ -593,6 +595,7 @@ namespace Jalberia.Softwares
 		{
 			VersionForm form = new VersionForm();
 			form.ShowDialog( this );
+			form.Dispose();
 		}
 
 		/// <summary>
