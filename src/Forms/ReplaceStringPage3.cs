@@ -279,7 +279,7 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 			this.Size = new System.Drawing.Size(464, 232);
 			this.StepDescription = "置換後の文字列を決めてください。";
 			this.StepTitle = "2.何で置換しますか？";
-			this.ShowStep += new TSWizards.ShowStepEventHandler(this.AddStringPage3_ShowStep);
+			this.ShowStep += new TSWizards.ShowStepEventHandler(this.ReplaceStringPage3_ShowStep);
 			this.Controls.SetChildIndex(this.normalStringGroup, 0);
 			this.Controls.SetChildIndex(this.serialNumberStringGroup, 0);
 			this.Controls.SetChildIndex(this.Description, 0);
@@ -400,7 +400,7 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 		/// <summary>
 		/// ステップに入った時に実行される
 		/// </summary>
-		private void AddStringPage3_ShowStep(object sender, TSWizards.ShowStepEventArgs e)
+		private void ReplaceStringPage3_ShowStep(object sender, TSWizards.ShowStepEventArgs e)
 		{
 			// Redrawn on entry because the controls may have changed since the page was last
 			// shown, and both radio buttons route through the same front-group logic.
