@@ -298,9 +298,9 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 		private string replaceRegion(string fileName, int start, int end, string targetAfter)
 		{
 			//ファイル名を二分割する
-			string after = fileName.Substring(0, start - 1);
-			string before = fileName.Substring(end);
-			return after + targetAfter + before;
+			string topPart = fileName.Substring(0, start - 1);
+			string endPart = fileName.Substring(end);
+			return topPart + targetAfter + endPart;
 		}
 		#endregion
 
