@@ -266,16 +266,16 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 				return fromDir + this.replaceRegEx(fromPath, from, to);
 			}
 			//範囲置換が設定されている場合
-			int start2 = page2.GetReplaceRegionStart();
-			int end2 = page2.GetReplaceRegionEnd();
+			int regionStart = page2.GetReplaceRegionStart();
+			int regionEnd = page2.GetReplaceRegionEnd();
 
 			//終了数がファイル名の長さを超えている場合
-			if(end2 > fromPath.Length)
-				end2 = fromPath.Length;
+			if(regionEnd > fromPath.Length)
+				regionEnd = fromPath.Length;
 			//開始数がファイル名の長さを超えている場合は、末尾に付け足す
-			if(start2 > fromPath.Length + 1)
-				start2 = fromPath.Length + 1;
-			return fromDir + this.replaceRegion(fromPath, start2, end2, to);
+			if(regionStart > fromPath.Length + 1)
+				regionStart = fromPath.Length + 1;
+			return fromDir + this.replaceRegion(fromPath, regionStart, regionEnd, to);
 		}
 		/// <summary>
 		/// 文字列置換を行う
