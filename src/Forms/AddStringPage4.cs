@@ -350,7 +350,6 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 			}
 
 			MainForm mainForm = (MainForm)this.Wizard.Owner;
-			getAddStringPage2();
 			AddStringPage3 page3 = getAddStringPage3();
 
 			string[] files = mainForm.GetFiles();

@@ -278,7 +278,6 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 		/// <returns>リネームに失敗した項目があれば true、なければ false。</returns>
 		private bool doInsertString()
 		{
-			getAddStringPage2();
 			AddStringPage3 page3 = getAddStringPage3();
 
 			string[] files = getFiles();

@@ -317,7 +317,6 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 		/// </summary>
 		private void ReplaceStringPage4_ShowStep(object sender, TSWizards.ShowStepEventArgs e)
 		{
-			this.getMainForm();
 			string[] names = this.getFiles();
 
 			//ファイル数が０だったら
