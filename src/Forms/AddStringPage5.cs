@@ -289,7 +289,8 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 
 			int serialNumberStart = page3.GetSerialNumberStart();
 			// Serial settings are read once, before the loop, and then reused for every item.
-			string serialNumberTop = page3.GetSerialNumberTop();											string serialNumberEnd = page3.GetSerialNumberEnd();
+			string serialNumberTop = page3.GetSerialNumberTop();
+			string serialNumberEnd = page3.GetSerialNumberEnd();
 			string format = createFormatString();
 
 			string insertStr = "";
