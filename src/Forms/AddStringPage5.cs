@@ -324,16 +324,6 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 				}
 
 
-				// ファイル名
-
-				string fileName = System.IO.Path.GetFileNameWithoutExtension(file);
-
-
-				// 拡張子。
-
-				string ext = System.IO.Path.GetExtension(file);
-
-
 				// 挿入位置の前後の部分
 				
 				try
