@@ -12,16 +12,16 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 	public class AddStringPage6 : TSWizards.BaseExteriorStep
 	{
 
-		/// <summary>
-		/// Final page of the insert wizard. The designer sets IsFinished and NextStep "FINISHED",
-		/// which mark it as the last step after Page5.
-		/// </summary>
 		private System.Windows.Forms.Label label1;
 		/// <summary> 
 		/// 必要なデザイナ変数です。
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
+		/// <summary>
+		/// Final page of the insert wizard. The designer sets IsFinished and NextStep "FINISHED",
+		/// which mark it as the last step after Page5.
+		/// </summary>
 		public AddStringPage6()
 		{
 			//

@@ -12,16 +12,16 @@ namespace Jalberia.Softwares.GoodName.UI.Forms
 	public class AddStringPage7 : TSWizards.BaseExteriorStep
 	{
 
-		/// <summary>
-		/// Final page of the insert wizard when a rename failed: Page5 then sets its NextStep to
-		/// "Page7".
-		/// </summary>
 		private System.Windows.Forms.Label label1;
 		/// <summary> 
 		/// 必要なデザイナ変数です。
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
+		/// <summary>
+		/// Final page of the insert wizard when a rename failed: Page5 then sets its NextStep to
+		/// "Page7".
+		/// </summary>
 		public AddStringPage7()
 		{
 			//
